@@ -55,4 +55,18 @@ public class EditModalModel : WebhooksManagementPageModel
             HeadersJson = "{}";
         }
     }
+
+    public async Task<IActionResult> OnPostAsync()
+    {
+        var subscription = await WebhookSubscriptionAppService.GetAsync(Id);
+        var input = ObjectMapper.Map<WebhookSubscriptionViewModel, WebhookSubscriptionDto>(ViewModel);
+        input.Headers = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, string>>(HeadersJson);
+
+        input.TenantId = IfCanManageTenant() ? input.TenantId : subscription.TenantId;
+        input.UserId = IfCanManageUser() ? input.UserId : subscription.UserId;
+        input.Secret = string.IsNullOrEmpty(input.Secret) ? subscription.Secret : input.Secret;
+
+        await WebhookSubscriptionAppService.UpdateAsync(Id, input);
+        return NoContent();
+    }
 }

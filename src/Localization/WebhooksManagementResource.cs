@@ -1,0 +1,5 @@
+namespace EvreVex.Vcp.WebhooksManagement.Localization;
+
+public class WebhooksManagementResource
+{
+}
