@@ -8,7 +8,7 @@ public abstract class WebhooksManagementPageModel : VcpPageModel
 {
     protected WebhookSubscriptionAppService WebhookSubscriptionAppService => HttpContext.RequestServices.GetRequiredService<WebhookSubscriptionAppService>();
 
-    protected bool IfCanManageTenant() => IsGranted(WebhooksManagementPermissions.ManageTenant);
+    protected bool CanManageTenant() => IsGranted(WebhooksManagementPermissions.ManageTenant);
 
-    protected bool IfCanManageUser() => IsGranted(WebhooksManagementPermissions.ManageUser);
+    protected bool CanManageUser() => IsGranted(WebhooksManagementPermissions.ManageUser);
 }

@@ -16,9 +16,9 @@ public class EditModalModel : WebhooksManagementPageModel
     [BindProperty(SupportsGet = true)]
     public Guid Id { get; set; }
 
-    public bool CanManageTenantSubscriptions => IfCanManageTenant();
+    public bool CanManageTenantSubscriptions => CanManageTenant();
 
-    public bool CanManageUserSubscriptions => IfCanManageUser();
+    public bool CanManageUserSubscriptions => CanManageUser();
 
     public List<WebhookAvailableGroupDto> AvailableGroups { get; private set; } = new();
     public string UserDisplayName { get; set; }
@@ -62,8 +62,8 @@ public class EditModalModel : WebhooksManagementPageModel
         var input = ObjectMapper.Map<WebhookSubscriptionViewModel, WebhookSubscriptionDto>(ViewModel);
         input.Headers = System.Text.Json.JsonSerializer.Deserialize<Dictionary<string, string>>(HeadersJson);
 
-        input.TenantId = IfCanManageTenant() ? input.TenantId : subscription.TenantId;
-        input.UserId = IfCanManageUser() ? input.UserId : subscription.UserId;
+        input.TenantId = CanManageTenant() ? input.TenantId : subscription.TenantId;
+        input.UserId = CanManageUser() ? input.UserId : subscription.UserId;
         input.Secret = string.IsNullOrEmpty(input.Secret) ? subscription.Secret : input.Secret;
 
         await WebhookSubscriptionAppService.UpdateAsync(Id, input);
